@@ -1,0 +1,18 @@
+using global::ProConOS_eCLR;
+using global::System;
+using global::System.Runtime.InteropServices;
+using global::SysVar512;
+
+namespace ProConOS_eCLR
+{
+    [StructLayout(LayoutKind.Explicit, Size = 224)]
+    public struct EXA_AXL_SGI_ARR_CONFIG
+    {
+        [FieldOffset(0)]
+        public EXA_AXL_SGI_UDT_CONFIG Anchor;
+
+        public const int LB = 1;
+
+        public const int UB = 2;
+    }
+}

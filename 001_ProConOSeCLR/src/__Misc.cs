@@ -1,0 +1,12 @@
+using global::ProConOS_eCLR;
+using global::System;
+using global::System.Runtime.InteropServices;
+using global::SysVar512;
+
+namespace ProConOS_eCLR
+{
+    public struct __Misc
+    {
+        public static unsafe byte* StringConstStart;
+    }
+}

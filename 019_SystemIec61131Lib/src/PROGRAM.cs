@@ -1,0 +1,16 @@
+using System;
+
+namespace System.Iec61131Lib
+{
+	/// <summary>
+	/// This could possibly performed declaratively in a future version.
+	/// </summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Field)]
+    [Eclr.Skip]    
+    public class PROGRAM : Attribute
+	{
+		public PROGRAM()
+		{
+		}
+	}
+}
