@@ -1,7 +1,6 @@
 using global::ProConOS_eCLR;
 using global::System;
 using global::System.Runtime.InteropServices;
-using global::SysVar512;
 
 namespace ProConOS_eCLR
 {
@@ -14,5 +13,17 @@ namespace ProConOS_eCLR
         public const int LB = 1;
 
         public const int UB = 11;
+
+        public void ctor()
+        {
+            {
+            }
+        }
+
+        public void rctor()
+        {
+            {
+            }
+        }
     }
 }

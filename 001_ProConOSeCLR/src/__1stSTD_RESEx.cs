@@ -886,18 +886,41 @@ namespace ProConOS_eCLR
     }
 
     [AT_M1(200, 100)]
-    public class __SysMemProjectName { }
+    public class __SysMemProjectName
+    {
+        public static unsafe void* GetMemPtr()
+        {
+            return Unsafe.AsPointer(ref ApplicationName.ProjectName);
+        }
+    }
 
     [AT_M1(300, 100)]
-    public class __SysMemConfigurationName { }
+    public class __SysMemConfigurationName
+    {
+        public static unsafe void* GetMemPtr()
+        {
+            return Unsafe.AsPointer(ref ApplicationName.ConfigurationName);
+        }
+    }
 
     [AT_M1(400, 100)]
-    public class __SysMemResourceName { }
+    public class __SysMemResourceName
+    {
+        public static unsafe void* GetMemPtr()
+        {
+            return Unsafe.AsPointer(ref ApplicationName.ResourceName);
+        }
+    }
 
     [AT_M1(5000, 128)]
     public class __TInfo0
     {
         public static Eclr.Pcos.TInfo TI = default;
+
+        public static unsafe void* GetMemPtr()
+        {
+            return Unsafe.AsPointer(ref TI);
+        }
     }
 
     [AT_M1(7944, 128)] [AT_M1(5256, 128)] [AT_M1(5384, 128)] [AT_M1(5512, 128)]
@@ -911,6 +934,11 @@ namespace ProConOS_eCLR
     public class __TInfoDummy
     {
         public static Eclr.Pcos.TInfo TI = default;
+
+        public static unsafe void* GetMemPtr()
+        {
+            return Unsafe.AsPointer(ref TI);
+        }
     }
 
     public class __DataAreas

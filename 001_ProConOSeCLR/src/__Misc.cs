@@ -1,7 +1,6 @@
 using global::ProConOS_eCLR;
 using global::System;
 using global::System.Runtime.InteropServices;
-using global::SysVar512;
 
 namespace ProConOS_eCLR
 {

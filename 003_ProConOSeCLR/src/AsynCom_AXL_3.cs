@@ -1,10 +1,8 @@
 using System;
 using System.Iec61131Lib;
-using _1stSTD_RESEx;
 using ProConOS_eCLR;
 using fb_pdi_read;
 using fb_pdi_write;
-using pcoslib;
 
 namespace ProConOS_eCLR
 {
@@ -82,6 +80,10 @@ namespace ProConOS_eCLR
         }
 
         public void __RInit()
+        {
+        }
+
+        public unsafe void __Process()
         {
         }
 

@@ -261,6 +261,10 @@ public class AXL_SGI_Config_3
 	{
 	}
 
+	public unsafe void __Process()
+	{
+	}
+
 	public void rctor()
 	{
 	}

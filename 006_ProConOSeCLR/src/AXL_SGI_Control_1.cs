@@ -16,6 +16,8 @@ namespace ProConOS_eCLR {
         }
         public void __RInit() {
         }
+        public unsafe void __Process(__CSS __css) {
+        }
         public bool xActivate;
         public short iChannel;
         public bool xTara;

@@ -1,11 +1,4 @@
-using Phoenix.AppLib.Utilities;
 using System.Iec61131Lib;
-using System.prjlib;
-using Phoenix.AppLib.ProConOS;
-using Phoenix.AppLib.ErrorHandling;
-using System.BitUtil;
-using System.Iec61131.Tasking;
-using System.cpcoslib;
 #pragma warning disable 414, 162
 
 
@@ -92,6 +85,10 @@ namespace ProConOS_eCLR
         }
 
         public void __RInit()
+        {
+        }
+
+        public unsafe void __Process(__CSS __css)
         {
         }
         public void rctor()

@@ -1,9 +1,6 @@
 namespace ProConOS_eCLR {
-using Isa.NeIDE;
 using System.Iec61131Lib;
 using TcOSIo = Eclr.Pcos; 
-using ProConOS 
-	= Eclr.PcosiecLib;
 
    
 [TASKAttribute()] 

@@ -26,6 +26,10 @@ namespace ProConOS_eCLR
         public void __RInit()
         {
         }
+
+        public unsafe void __Process()
+        {
+        }
         
         public void rctor()
         {

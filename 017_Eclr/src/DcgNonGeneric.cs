@@ -1,6 +1,13 @@
 namespace Eclr
 {
   /// <summary>
+  /// Marks a type whose contexts take part in a change (hot download) like DcgNonGeneric.
+  /// </summary>
+  public interface IDcgNonGeneric
+  {
+  }
+
+  /// <summary>
   /// Non-generic version of the static change notifier delegate class.
   /// </summary>
   [Managed]

@@ -45,66 +45,12 @@ namespace Eclr
   ///  This class defines an error log which stores the last system error.
   /// </summary>
   [Obsolete("We planned a redesign of this class")]
-  public static class ErrorLog
+  public static partial class ErrorLog
   {
-    /// <summary>
-    /// Inserts a new error into the error log.
-    /// </summary>
-    /// <param name="errorQualifier">
-    /// Error qualifier (what kind of information has to be delivered?).
-    /// </param>
-    /// <param name="errorIdentifier">
-    /// Error identifier (to be specified in reference to the error qualifiers specified below).
-    /// </param>
-    /// <param name="uModuleHandle">
-    /// ID of the module where the error occurred (module handle, given by the runtime system).
-    /// </param>
-    /// <param name="errorType">
-    /// Identifies the type of extra error data.
-    /// </param>
-    /// <param name="errorInfo">Ptr to extra error information (depending on errorType).</param>
-    /// <param name="infoSize">Size of extra error information in byte.</param>
-    public static unsafe void SetError(ushort errorQualifier, ushort errorIdentifier, ushort uModuleHandle, ushort errorType,
-      void* errorInfo, ushort infoSize)
-    { }
-    /// <summary>
-    /// Inserts a new error into the error log without extra error info.
-    /// </summary>
-    /// <param name="errorQualifier">
-    /// Error qualifier (what kind of information has to be delivered?).
-    /// </param>
-    /// <param name="errorIdentifier">
-    /// Error identifier (to be specified in reference to the error qualifiers specified below).
-    /// </param>
-    /// <param name="uModuleHandle">
-    /// ID of the module where the error occurred (module handle, given by the runtime system).
-    /// </param>
-    public static void SetError(ushort errorQualifier, ushort errorIdentifier, ushort uModuleHandle) { }
-    /// <summary>
-    /// Clears the error log.
-    /// </summary>
-    public static void ClearErrorLog() { }
     /// <summary>
     /// Returns the maximum number of the error elements the error log may take.
     /// </summary>
     /// <returns>Returns the maximum of the error elements.</returns>
     public static int GetMaximumErrorListSize() { return (0x64); }
-    /// <summary>
-    /// Returns the actual number of error elements that are stored in the error log.
-    /// </summary>
-    /// <returns>Returns the actual number of error elements.</returns>
-    public static int GetCurrentNumberOfErrors() { return (0); }
-    /// <summary>
-    /// Method returns true if an error message with the requested index position exists.
-    /// The first array element position has index position 1.
-    /// </summary>
-    /// <param name="nErrorNumber">
-    /// Logged error number (index position) which shall be returned.
-    /// </param>
-    /// <param name="zErrMsg">Error message.</param>
-    /// <returns>
-    /// If error message exists, true is returned, otherwise false is returned.
-    /// </returns>
-    public static int GetError(int nErrorNumber, ref ErrorMessage zErrMsg) { return (0); }
   }
 }

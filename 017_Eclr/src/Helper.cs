@@ -6,7 +6,7 @@ namespace Eclr
   /// Helper class contains helper methods and ILCA related methods for all
   /// language extensions
   /// </summary>
-  public static class Helper
+  public static partial class Helper
   {
     /// <summary>
     /// Tests whether the object is an instance of the given type.
@@ -52,15 +52,6 @@ namespace Eclr
       byte* pdst = (byte*)dst, psrc = (byte*)src;
       for (uint idx = 0; idx < size; ++idx) { *pdst++ = *psrc++; }
     }
-
-    /// <summary>
-    /// Moves the (size) bytes from src to dst
-    /// </summary>
-    /// <param name="dst">The destination pointer.</param>
-    /// <param name="src">The source pointer.</param>
-    /// <param name="size">The size in bytes.</param>
-    public unsafe static void Move(void* dst, void* src, uint size)
-    { }
 
     /// <summary>
     /// Sets 0 to the amount of size bytes, conducted on dst
@@ -285,15 +276,6 @@ namespace Eclr
     { return true; }
 
     /// <summary>
-    /// Compares string1 and string2 to determine their relative order.
-    /// </summary>
-    /// <param name="string1">First string.</param>
-    /// <param name="string2">Second string.</param>
-    /// <returns>Returns -1,0,+1, if string1 is lower, equal or greater than string2.</returns>
-    public unsafe static int StrCmp(byte* string1, byte* string2)
-    { return 0; }
-
-    /// <summary>
     /// Returns the current datetime.
     /// </summary>
     /// <param name="dateTime">The dateTime reference to output datetime.</param>
@@ -446,8 +428,5 @@ namespace Eclr
         return ImageFileExist(Eclr.Environment.AppDomainHandle, p);
       }
     }
-
-    private unsafe static bool ImageFileExist(void* appDomain, byte* fileName)
-    { return false; }
   }
 }

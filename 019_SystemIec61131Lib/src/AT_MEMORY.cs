@@ -39,7 +39,7 @@ namespace System.Iec61131Lib
     /// Places a class at a start address and size in memory segment M1
     /// </summary>
     [Eclr.Skip]
-    [AttributeUsage(AttributeTargets.Class)]
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class AT_M1 : Attribute
     {
         private int startAddress;

@@ -12,6 +12,11 @@ namespace System.Iec61131Lib {
 		public bool IsEmpty{
 			get{return currentLength == 0;}
 		}
+
+		/// <summary>Address of the characters, which follow the 4-byte header</summary>
+		public unsafe byte* GetIecString() {
+			return (byte*)System.Runtime.CompilerServices.Unsafe.AsPointer(ref this) + 4;
+		}
 		public static void Copy(ref IecStringEx Src, ref IecStringEx Dst) {
 			Copy(ref Src, ref Dst, true);
 		}

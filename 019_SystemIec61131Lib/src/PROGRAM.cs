@@ -7,9 +7,9 @@ namespace System.Iec61131Lib
 	/// </summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Field)]
     [Eclr.Skip]    
-    public class PROGRAM : Attribute
+    public class PROGRAMAttribute : Attribute
 	{
-		public PROGRAM()
+		public PROGRAMAttribute()
 		{
 		}
 	}

@@ -3,6 +3,7 @@ using System;
 using System.Iec61131Lib;
 using System.Threading;
 using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
 using Eclr;
 
 namespace System.Iec61131Lib
@@ -530,10 +531,10 @@ namespace System.Iec61131Lib
     /// </remarks>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Field)]
     [Skip]
-    public class TASK : Attribute
+    public class TASKAttribute : Attribute
     {
 
-        public TASK()
+        public TASKAttribute()
         {
         }
     }
@@ -1342,19 +1343,34 @@ namespace Eclr.Pcos
     public static class M1_1
     {
         public static SysMem1 m1_1;
+
+        public static unsafe void* GetMemPtr()
+        {
+            return Unsafe.AsPointer(ref m1_1);
+        }
     }
 
     [AT_M1(100, 20)]
     public static class M1_5
     {
         public static SysMem5 m1_5;
-        private static ProjectCompareInfo projectCompareInfo;
+        private static ProjectCompareInfo projectCompareInfo = new ProjectCompareInfo();
+
+        public static unsafe void* GetMemPtr()
+        {
+            return Unsafe.AsPointer(ref m1_5);
+        }
     }
 
     [AT_M2(0, 4)]
     public static class M2_1
     {
         public static Sys2Mem2 m2_1;
+
+        public static unsafe void* GetMemPtr()
+        {
+            return Unsafe.AsPointer(ref m2_1);
+        }
     }
 }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Iec61131Lib;
-using pcoslib;
 
 namespace EthSendNameSpace
 {

@@ -89,6 +89,9 @@ namespace Eclr.Pcos {
         class M1_4Mem {
             public static M1_4Layout mem;
         }
+        public static unsafe void* GetMemPtr() {
+            return System.Runtime.CompilerServices.Unsafe.AsPointer(ref M1_4Mem.mem);
+        }
     }// static class M1_4
 }// namespace Eclr.Pcos
 ////////////
@@ -397,6 +400,9 @@ namespace Eclr.Pcos {
 		public class redundancyDiag {
 			public static RedundancyDiag memory;
 		}
+		public static unsafe void* GetMemPtr() {
+			return System.Runtime.CompilerServices.Unsafe.AsPointer(ref redundancyDiag.memory);
+		}
 	}
 }
 ////////////
@@ -473,6 +479,9 @@ namespace Eclr.Pcos {
 		public class systemMem2 {
 			public static SysMem2 memory;
 		}
+		public static unsafe void* GetMemPtr() {
+			return System.Runtime.CompilerServices.Unsafe.AsPointer(ref systemMem2.memory);
+		}
 	}
 }
 ////////////
@@ -498,6 +507,9 @@ namespace Eclr.Pcos {
         class M1_3Mem {
             public static M1_3Layout mem;
         }
+        public static unsafe void* GetMemPtr() {
+            return System.Runtime.CompilerServices.Unsafe.AsPointer(ref M1_3Mem.mem);
+        }
     }// static class M1_3
 }// namespace Eclr.Pcos
 ////////////
@@ -513,7 +525,7 @@ namespace Eclr.Pcos {
     /// This class behaves as the bridge between the Safety C# world and S# world
     /// </summary>
     [Native]
-    public static class PcosDomain {
+    public static partial class PcosDomain {
 
         public static unsafe void ProcessBegin(object plcTask) {
         }
@@ -530,23 +542,9 @@ namespace Eclr.Pcos {
             }
         }
 
-        public static void Stop() {
-        }
-
-        /// <summary>
-        /// Loaded dynamically after "configure" which happens after Run handling
-        /// The file to be loaded is build after configure, not at compile-time.
-        /// </summary>
-        /// <param name="mode">2 : warm, 3 : cold, 4 : hot</param>
-        public static void Restart( ushort mode ) {
-        }
-
         [Managed]
         public unsafe static void Abort( UInt16 ev ) {
             Abort2( ev, ( void* ) null );
-        }
-
-        private unsafe static void Abort2( int ev, void* pFrame ) {
         }
 
         // These I think are S# standard reflection function 
