@@ -45,7 +45,7 @@ public class AxlSgiModule
         /// <summary>The value at unity gain: signal / characteristic × nominal load.</summary>
         public float Unscaled
         {
-            get { return this.Configured ? this.Signal / this.ParaBits(2) * this.ParaBits(1) : 0f; }
+            get { return this.Configured ? this.Signal * this.ParaBits(1) / this.ParaBits(2) : 0f; }
         }
     }
 

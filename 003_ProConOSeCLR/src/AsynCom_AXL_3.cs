@@ -93,7 +93,7 @@ namespace ProConOS_eCLR
         {
             this.R_TRIG_xActivate.CLK = this.udtAsynCom->xActivate;
             this.R_TRIG_xActivate.__Process();
-            this.xActivate_Req = this.R_TRIG_xActivate.Q;
+            this.xActivate_Req = (this.R_TRIG_xActivate.Q || (this.udtAsynCom->xActivate && (this.iState == 0)));
             this.F_TRIG_xActivate.CLK = this.udtAsynCom->xActivate;
             this.F_TRIG_xActivate.__Process();
             this.xDeactivate_Req = this.F_TRIG_xActivate.Q;
