@@ -4,7 +4,7 @@ using System;
 /// ETH_SEND sets these fields before Process and reads back only Done and Err afterwards.
 /// </summary>
 [Eclr.NativeAttribute]
-public class EthSend
+public partial class EthSend
 {
     public unsafe void* AErr;
     public nuint TyHd;
@@ -26,18 +26,13 @@ public class EthSend
     {
         // no destructor code, please!
     }
-
-    public void Process()
-    {
-        // no process code, please!
-    }
 }
 
 /// <summary>
 /// ETH_RECV sets these fields before Process and reads back Ndr, PduLen and Err after it.
 /// </summary>
 [Eclr.NativeAttribute]
-public class EthRecv
+public partial class EthRecv
 {
     public unsafe void* AErr;
     public nuint TyHd;
@@ -59,10 +54,5 @@ public class EthRecv
     ~EthRecv()
     {
         // no destructor code, please!
-    }
-
-    public void Process()
-    {
-        // no process code, please!
     }
 }

@@ -8,7 +8,7 @@ namespace RenbeTo {
     /// fields are read after it.
     /// </summary>
     [Native]
-    public class C_Mona_MB_Com {
+    public partial class C_Mona_MB_Com {
         public bool Request;
         public uint IP;
         public byte UnitID;
@@ -32,8 +32,5 @@ namespace RenbeTo {
         public uint WriteBufferTypLen;
 
         ~C_Mona_MB_Com() { }
-
-        public void Process() {
-        }
     }
 }

@@ -58,7 +58,7 @@ namespace func_utc
 	}
 
 	[Native]
-	public class CGetUtcTimestamp
+	public partial class CGetUtcTimestamp
 	{
 		public UInt16 Status;
 		public bool Enable;
@@ -68,8 +68,6 @@ namespace func_utc
 
 		public CGetUtcTimestamp() { }
 		~CGetUtcTimestamp() { }
-
-		public void Process() { }
 	}
 
 
@@ -152,7 +150,7 @@ namespace func_utc
 	}
 
 	[Native]
-	public class CIEC61850SubscriberInfo
+	public partial class CIEC61850SubscriberInfo
 	{
 		public unsafe void* GCBName;
 		public UInt32 GooseFailCount_ConfRevMis;
@@ -169,7 +167,5 @@ namespace func_utc
 
 		public CIEC61850SubscriberInfo() { }
 		~CIEC61850SubscriberInfo() { }
-
-		public void Process() { }
 	}
 }
