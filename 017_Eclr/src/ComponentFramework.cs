@@ -63,6 +63,7 @@ namespace Eclr
           {
             services[j] = services[j + 1];
           }
+          i--;
         }
       }
     }
