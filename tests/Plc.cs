@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using Eclr.Pcos;
 using ProConOS_eCLR;
@@ -12,7 +13,11 @@ internal static class Plc
     public static void Start()
     {
         Task.Anchor = null;
-        M1_1.m1_1.usedTasks = 0;
+        M1_1.m1_1 = default;   // a fresh load: no task counted, no tick
+        foreach (string name in new[] { "task", "top" })   // the service task went with the task list
+        {
+            typeof(ServiceThread).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
         Resource.state = (ushort)ResourceState.Stopped;
         Eclr.ErrorLog.ClearErrorLog();
         AxioBus.SgiModule = new AxlSgiModule();

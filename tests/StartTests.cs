@@ -1,12 +1,49 @@
+using File = System.IO.File;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
+using Eclr;
 using Eclr.Pcos;
 using ProConOS_eCLR;
 using Xunit;
 
-public class StartTests
+public unsafe class StartTests
 {
+    static TInfo eventInfo = default;   // task information of the event task below (static: it does not move)
+
+    // Starts the resource. STD_TSK's thread is not started, so once invoked it stays active: no watchdog.
+    static Task Start()
+    {
+        Plc.Start();
+        __STD_TSK.__EclrObj.SetWatchdog(int.MaxValue);
+        return __STD_TSK.__EclrObj;
+    }
+
+    // One scheduler tick after us microseconds more than have passed.
+    static void Tick(int us)
+    {
+        Resource.LastTime -= (uint)us;
+        Resource.Schedule();
+    }
+
+    // Calls an exported method of the resource the way the firmware binds it.
+    static void Export(string name) => typeof(PcosDomain).GetMethod("CallExport", BindingFlags.Static | BindingFlags.NonPublic)
+        .Invoke(null, new object[] { name, new object[0] });
+
+    static bool Run => ResGlobalVars.PLCMODE_RUN->Bit;
+    static bool Stop => ResGlobalVars.PLCMODE_STOP->Bit;
+    static bool Halt => ResGlobalVars.PLCMODE_HALT->Bit;
+
+    sealed class Service : ServiceFB
+    {
+        public static string Log = "";
+        readonly string name;
+        public Service(string name) { this.name = name; }
+        public override void __cb() { Log += name; }
+    }
+
     [Fact]
-    public unsafe void StartCreatesAndRunsStdTsk()
+    public void StartCreatesAndRunsStdTsk()
     {
         Plc.Start();
         __STD_TSK.__EclrObj.Start();
@@ -24,5 +61,205 @@ public class StartTests
         Assert.InRange(info->MaxDuration_us, info->MinDuration_us, 500000);
         Assert.True(ResGlobalVars.PLCMODE_RUN->Bit);
         Assert.Equal(1, *ResGlobalVars.PLC_TASK_DEFINED);
+    }
+
+    [Fact]
+    public void ScheduleInvokesACyclicTaskOncePerPeriod()
+    {
+        Start();
+        int runs = 0;
+        Task t = Resource.CreateTask("CYC", TaskType.Cyclic, 1, () => Interlocked.Increment(ref runs), null);
+        t.SetTaskPeriod(1000000);
+        t.Start();
+        try
+        {
+            Resource.Schedule();   // a new task is due at once
+            Assert.True(SpinWait.SpinUntil(() => runs == 1 && !t.Active, 5000));
+            Resource.Schedule();
+            Assert.False(t.Active);
+            Tick(1000000);
+            Assert.True(SpinWait.SpinUntil(() => runs == 2 && !t.Active, 5000));
+        }
+        finally { t.TerminateRequest(); }
+    }
+
+    [Fact]
+    public void EventTaskRunsOnlyOnItsRaisedEvent()
+    {
+        Start();
+        int runs = 0;
+        Task t = Resource.CreateTask("EVT", TaskType.TaskEvent, 1, () => Interlocked.Increment(ref runs), null);
+        t.SetEventTaskIdentifier(3);
+        t.Start();
+        try
+        {
+            t.periodRemain = 0;
+            Tick(1000000);
+            Resource.RaiseTaskEvent(4);
+            Assert.False(t.Active);            // neither the scheduler nor another event invokes it
+            t.Invoke();                        // signalled without a request: skips its body
+            Assert.True(SpinWait.SpinUntil(() => !t.Active, 5000));
+            Assert.Equal(0, runs);
+            Resource.RaiseTaskEvent(3);
+            Assert.True(SpinWait.SpinUntil(() => runs == 1 && !t.Active, 5000));
+            Resource.ProcessTaskEvent2(3, (int)EventTaskProcessFlags.ProcessTask);
+            Assert.Equal(2, runs);
+        }
+        finally { t.TerminateRequest(); }
+    }
+
+    [Fact]
+    public void ProcessTaskEvent2RunsTheFlaggedPartsAndTimesFromStartToEndCycle()
+    {
+        Start();
+        string log = "";
+        Task t = Resource.CreateTask("EVT", TaskType.TaskEvent, 1, () => log += "P", (TInfo*)Unsafe.AsPointer(ref eventInfo));
+        t.SetEventTaskIdentifier(3);
+        t.AddProcIO(() => { log += "I"; Thread.Sleep(50); }, () => log += "O");
+        Resource.ProcessTaskEvent2(3, (int)(EventTaskProcessFlags.StartCycle | EventTaskProcessFlags.ProcessIn));
+        Assert.Equal(0u, eventInfo.usCurDur);  // no EndCycle yet
+        Resource.ProcessTaskEvent2(3, (int)(EventTaskProcessFlags.ProcessTask | EventTaskProcessFlags.EndCycle));
+        Assert.Equal("IP", log);
+        Assert.InRange(eventInfo.usCurDur, 50000u, 10000000u);
+        Resource.ProcessTaskEvent2(3, (int)(EventTaskProcessFlags.StartCycle | EventTaskProcessFlags.ProcessOut | EventTaskProcessFlags.EndCycle));
+        Assert.Equal("IPO", log);
+        Assert.InRange(eventInfo.usCurDur, 0u, 49999u);
+    }
+
+    [Fact]
+    public void SubscribedSystemEventIsCalled()
+    {
+        Start();
+        int calls = 0;
+        Resource.SubscribeEvent("cold", (ushort)SystemEvents.ColdStart, () => calls++);
+        Resource.InvokeSystemEvent(SystemEvents.ColdStart);
+        Resource.InvokeSystemEvent(SystemEvents.Stop);      // none subscribed
+        Resource.InvokeSystemEvent((SystemEvents)99);       // no such event
+        Assert.Equal(1, calls);
+    }
+
+    [Fact]
+    public void ElapsedWatchdogLogsItsErrorAndStopsTheResource()
+    {
+        Plc.Start();
+        int exceeded = 0;
+        Resource.SubscribeEvent("wd", (ushort)SystemEvents.WatchDogExceeded, () => exceeded++);
+        Task t = __STD_TSK.__EclrObj;
+        t.SetWatchdog(1000);
+        Resource.Schedule();                   // invoked; its thread is not started, so it stays active
+        Assert.Equal(0, ErrorLog.GetCurrentNumberOfErrors());
+        Tick(2000);
+
+        ErrorMessage e = default;
+        Assert.Equal(1, ErrorLog.GetCurrentNumberOfErrors());
+        Assert.Equal(1, ErrorLog.GetError(1, ref e));
+        Assert.Equal(0x8000u << 16 | 1, e.uErrorNumber);
+        Assert.Equal(257, e.wErrorInfoType);
+        Assert.Equal("STD_TSK", new string((sbyte*)e.pInfo));
+        Assert.True(Stop);
+        Assert.False(Run);
+        Assert.Equal((ushort)ResourceState.Stopped, Resource.state);
+        Assert.Equal(1, exceeded);
+    }
+
+    [Fact]
+    public void ErrorLogCountsFromOneAndDropsTheOldestWhenFull()
+    {
+        Task t = Start();
+        int max = ErrorLog.GetMaximumErrorListSize();
+        ErrorLog.SetError(0x8000, 2, 0);
+        for (int i = 1; i < max; i++) t.WatchdogElapsed();
+        ErrorMessage e = default;
+        Assert.Equal(0, ErrorLog.GetError(0, ref e));
+        Assert.Equal(0, ErrorLog.GetError(max + 1, ref e));
+        Assert.Equal(1, ErrorLog.GetError(max, ref e));
+        Assert.Equal(1, ErrorLog.GetError(1, ref e));
+        Assert.Equal(0x80000002u, e.uErrorNumber);
+        t.WatchdogElapsed();
+        Assert.Equal(max, ErrorLog.GetCurrentNumberOfErrors());
+        Assert.Equal(1, ErrorLog.GetError(1, ref e));
+        Assert.Equal(0x80000001u, e.uErrorNumber);
+    }
+
+    [Fact]
+    public void StopHaltAndRestartSetTheModeBits()
+    {
+        Task t = Start();
+        string log = "";
+        Resource.SubscribeEvent("cold", (ushort)SystemEvents.ColdStart, () => log += "C");
+        Resource.SubscribeEvent("warm", (ushort)SystemEvents.WarmStart, () => log += "W");
+        PcosDomain.Stop();
+        Assert.True(Stop && !Run && !Halt);
+        uint tick = M1_1.m1_1.plcTick;
+        Tick(20000);
+        Assert.Equal(tick, M1_1.m1_1.plcTick);   // a stopped resource is not scheduled
+        Assert.False(t.Active);
+
+        Export("Halt");
+        Assert.True(Halt && !Stop && !Run);
+        Assert.True(t.haltRequested);
+
+        Resource.RestartProcess(ProgramStartMode.WarmStart);
+        Assert.Equal("W", log);
+        Assert.True(Run && !Stop && !Halt);
+        Resource.Schedule();
+        Assert.Equal(tick + 1, M1_1.m1_1.plcTick);
+    }
+
+    [Fact]
+    public void ClockPulse1sTogglesEveryHalfSecond()
+    {
+        Start();
+        Resource.Schedule();                    // the first tick after Run loads the counters
+        Assert.True(ResGlobalVars.CLOCK_PULSE_1S->Bit);
+        Tick(250000);
+        Assert.True(ResGlobalVars.CLOCK_PULSE_1S->Bit);
+        Tick(250000);
+        Assert.False(ResGlobalVars.CLOCK_PULSE_1S->Bit);
+        PcosDomain.Stop();
+        Assert.False(ResGlobalVars.CLOCK_PULSE_1S->Bit);
+        Resource.Run();
+        Assert.True(ResGlobalVars.CLOCK_PULSE_1S->Bit);
+    }
+
+    [Fact]
+    public void ServiceThreadCallsEachAnnouncedServiceOnce()
+    {
+        Start();
+        Service.Log = "";
+        Service a = new Service("a"), b = new Service("b");   // the first creates the service task
+        Task t = Task.Anchor;
+        while (t.Name != "ServiceThread") t = t.Next;
+        t.Start();
+        try
+        {
+            PcosDomain.Stop();
+            ServiceThread.AnnounceService(a);   // not running: called at once
+            Assert.Equal("a", Service.Log);
+            Resource.Run();
+            ServiceThread.AnnounceService(a);
+            ServiceThread.AnnounceService(b);
+            ServiceThread.AnnounceService(a);   // already queued
+            Assert.Equal("a", Service.Log);
+            Resource.Schedule();
+            Assert.True(SpinWait.SpinUntil(() => Service.Log == "aab" && !t.Active, 5000));
+        }
+        finally { t.TerminateRequest(); }
+    }
+
+    [Fact]
+    public void ProjectCompareFlagFollowsCocrcZip()
+    {
+        Plc.Start();
+        try
+        {
+            File.WriteAllBytes("cocrc.zip", new byte[0]);
+            ProjectCompareInfo info = new ProjectCompareInfo();
+            Assert.True(ResGlobalVars.PLC_HAS_PRJ_CMP_DATA->Bit);
+            File.Delete("cocrc.zip");
+            info.Epilog(null);
+            Assert.False(ResGlobalVars.PLC_HAS_PRJ_CMP_DATA->Bit);
+        }
+        finally { File.Delete("cocrc.zip"); }
     }
 }

@@ -860,7 +860,7 @@ namespace Eclr.Pcos {
                         top = service;
                     } else {
                         // This is more difficult..
-                        bool exist = false;
+                        bool exist = top == service;
                         ServiceFB s = top;
 
                         // Loop to the last one in the queue or if it is found in the queue
