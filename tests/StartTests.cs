@@ -202,8 +202,8 @@ public unsafe class StartTests
         Resource.RestartProcess(ProgramStartMode.WarmStart);
         Assert.Equal("W", log);
         Assert.True(Run && !Stop && !Halt);
-        Resource.Schedule();
-        Assert.Equal(tick + 1, M1_1.m1_1.plcTick);
+        Tick(1000);
+        Assert.InRange(M1_1.m1_1.plcTick, tick + 1, tick + 2);   // milliseconds, with what is left of the last one
     }
 
     [Fact]

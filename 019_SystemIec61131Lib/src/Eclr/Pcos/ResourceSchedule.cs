@@ -1,7 +1,9 @@
 namespace Eclr.Pcos {
     public static partial class Resource {
+        private static uint tickMicroseconds;
+
         /// <summary>
-        /// Scheduler tick, called every millisecond: counts the PLC tick and the clock pulses,
+        /// Scheduler tick, called every millisecond: counts the PLC tick (ms) and the clock pulses,
         /// runs the watchdog of the active tasks and invokes the idle tasks whose period is over.
         /// </summary>
         public static void Schedule() {
@@ -12,7 +14,9 @@ namespace Eclr.Pcos {
             if (state != (ushort)ResourceState.Running)
                 return;
 
-            M1_1.m1_1.plcTick++;
+            tickMicroseconds += elapsed;
+            M1_1.m1_1.plcTick += tickMicroseconds / 1000;
+            tickMicroseconds %= 1000;
             ClockPulse.Maintain(elapsed);
 
             for (Task loopTask = Task.Anchor; loopTask != null; loopTask = loopTask.Next) {
