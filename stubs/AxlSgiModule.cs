@@ -3,6 +3,7 @@
 // Process data: 6 words each way. PDI objects (data most significant byte first):
 // 0x80+ch subindex 1-11 parameters, 0x90+ch min/max, 0xA0+ch gross value, 0xB0+ch adjust.
 using System;
+using System.Buffers.Binary;
 
 public class AxlSgiModule
 {
@@ -142,12 +143,12 @@ public class AxlSgiModule
                     return 0;
                 case 0x90:
                     data = new byte[8];
-                    Put(data, 0, c.Min);
-                    Put(data, 4, c.Max);
+                    BinaryPrimitives.WriteSingleBigEndian(data, c.Min);
+                    BinaryPrimitives.WriteSingleBigEndian(data.AsSpan(4), c.Max);
                     return 0;
                 case 0xA0:
                     data = new byte[4];
-                    Put(data, 0, c.Gross);
+                    BinaryPrimitives.WriteSingleBigEndian(data, c.Gross);
                     return 0;
                 default:
                     return WrongDirection;
@@ -188,7 +189,7 @@ public class AxlSgiModule
                     {
                         return NotAccepted;
                     }
-                    float target = BitConverter.UInt32BitsToSingle((uint)(data[0] << 24 | data[1] << 16 | data[2] << 8 | data[3]));
+                    float target = BinaryPrimitives.ReadSingleBigEndian(data);
                     c.Gain = (target + c.Zero) / c.Unscaled;
                     return 0;
                 default:
@@ -210,14 +211,5 @@ public class AxlSgiModule
         }
         c = this.channels[ch - 1];
         return 0;
-    }
-
-    private static void Put(byte[] data, int offset, float value)
-    {
-        uint bits = BitConverter.SingleToUInt32Bits(value);
-        for (int i = 0; i < 4; i++)
-        {
-            data[offset + i] = (byte)(bits >> (24 - 8 * i));
-        }
     }
 }
