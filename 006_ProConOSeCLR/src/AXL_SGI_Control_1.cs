@@ -51,6 +51,7 @@ namespace ProConOS_eCLR {
             this.xAdjusttmp = (this.xActive && (this.xAdjusttmp || this.R_TRIG_Adjust.Q));
             if (!this.xActive) {
                 this.__Reset(udtControl);
+                this.iState = 0;
                 this.xDone = false;
                 this.xError = this.xActivate;
                 this.udtDiag.wDiagCode = ((ushort)(this.xActivate ? 0xC001 : 0));
@@ -165,10 +166,10 @@ namespace ProConOS_eCLR {
             this.TON_Timeout.PT = 5000u;
             this.TON_Timeout.__Process();
             this.xTimeout = this.TON_Timeout.Q;
-            if (this.xTimeout || (!this.xActive && (this.iState != 0))) {
+            if (this.xTimeout) {
                 this.__Reset(udtControl);
                 this.xError = true;
-                this.udtDiag.wDiagCode = ((ushort)(this.xTimeout ? 0xC002 : this.udtDiag.wDiagCode));
+                this.udtDiag.wDiagCode = ((ushort)(0xC002));
                 this.iState = 0;
             }
             this.udtDiag.iState = this.iState;
