@@ -64,23 +64,27 @@ public unsafe class StartTests
     }
 
     [Fact]
-    public void ScheduleInvokesACyclicTaskOncePerPeriod()
+    public void CyclicTaskPeriodRunsFromStartToStart()
     {
         Start();
         int runs = 0;
-        Task t = Resource.CreateTask("CYC", TaskType.Cyclic, 1, () => Interlocked.Increment(ref runs), null);
-        t.SetTaskPeriod(1000000);
+        ManualResetEventSlim gate = new ManualResetEventSlim();
+        Task t = Resource.CreateTask("CYC", TaskType.Cyclic, 1, () => { Interlocked.Increment(ref runs); gate.Wait(); }, null);
+        t.SetTaskPeriod(100000);
         t.Start();
         try
         {
             Resource.Schedule();   // a new task is due at once
-            Assert.True(SpinWait.SpinUntil(() => runs == 1 && !t.Active, 5000));
+            Assert.True(SpinWait.SpinUntil(() => runs == 1, 5000));
+            Tick(100000);         // its period passes while it runs
+            gate.Set();
+            Assert.True(SpinWait.SpinUntil(() => !t.Active, 5000));
+            Resource.Schedule();   // due as soon as it is idle
+            Assert.True(SpinWait.SpinUntil(() => runs == 2 && !t.Active, 5000));
             Resource.Schedule();
             Assert.False(t.Active);
-            Tick(1000000);
-            Assert.True(SpinWait.SpinUntil(() => runs == 2 && !t.Active, 5000));
         }
-        finally { t.TerminateRequest(); }
+        finally { gate.Set(); t.TerminateRequest(); }
     }
 
     [Fact]
@@ -179,6 +183,47 @@ public unsafe class StartTests
         Assert.Equal(max, ErrorLog.GetCurrentNumberOfErrors());
         Assert.Equal(1, ErrorLog.GetError(1, ref e));
         Assert.Equal(0x80000001u, e.uErrorNumber);
+    }
+
+    [Fact]
+    public void HaltHoldsTheTasksUntilRun()
+    {
+        Plc.Start();
+        Task t = __STD_TSK.__EclrObj;
+        t.SetWatchdog(1000);
+        Resource.Schedule();   // invoked; its thread is not started, so it stays active
+        Export("Halt");
+        Tick(2000);            // no watchdog runs down
+        Assert.Equal(0, ErrorLog.GetCurrentNumberOfErrors());
+        t.Process();
+        Tick(20000);           // its period does not pass
+        Assert.False(t.Active);
+        Resource.Run();
+        Tick(10000);
+        Assert.True(t.Active);
+        Assert.Equal(0, ErrorLog.GetCurrentNumberOfErrors());
+    }
+
+    [Fact]
+    public void CpuLoadOverTheLimitInAWindowStopsTheResource()
+    {
+        Task t = Start();
+        int exceeded = 0;
+        Resource.SubscribeEvent("load", (ushort)SystemEvents.MaximumCpuLoadExceeded, () => exceeded++);
+        Export("WatchdogInit");   // a window starts
+        Resource.Schedule();   // STD_TSK invoked; it stays active
+        Tick(700000);          // busy 700 ms of the 1 s window
+        t.Process();
+        Tick(400000);          // idle to the window's end: the next window starts; STD_TSK invoked
+        Tick(700000);          // busy 700 ms of the next window
+        Assert.True(Run);
+        Assert.Equal(0, ErrorLog.GetCurrentNumberOfErrors());
+        Tick(150000);          // and 150 ms more
+        ErrorMessage e = default;
+        Assert.Equal(1, ErrorLog.GetError(1, ref e));
+        Assert.Equal(0x80000002u, e.uErrorNumber);
+        Assert.True(Stop && !Run);
+        Assert.Equal(1, exceeded);
     }
 
     [Fact]
