@@ -1,5 +1,6 @@
 // Stand-in for the firmware's error log (the native members of Eclr.ErrorLog): a list of at most
-// GetMaximumErrorListSize() entries, the oldest dropped first.
+// GetMaximumErrorListSize() entries, the oldest dropped first. It keeps the count and the maximum in
+// the firmware's M1_2 (NumErr, MaxErr: PLC_ERRORS, PLC_MAX_ERRORS).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -36,6 +37,7 @@ namespace Eclr
           errors.RemoveAt(0);
         }
         errors.Add(entry);
+        KeepCount();
       }
     }
 
@@ -59,7 +61,14 @@ namespace Eclr
           NativeMemory.Free(entry.pInfo);
         }
         errors.Clear();
+        KeepCount();
       }
+    }
+
+    private static void KeepCount()
+    {
+      Pcos.M1_2.systemMem2.memory.NumErr = (uint)errors.Count;
+      Pcos.M1_2.systemMem2.memory.MaxErr = (uint)GetMaximumErrorListSize();
     }
 
     /// <summary>

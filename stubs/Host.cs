@@ -20,6 +20,7 @@ public static class Host
 {
     public static void Main()
     {
+        Eclr.ErrorLog.ClearErrorLog();   // the firmware's error log starts empty: PLC_ERRORS 0 of PLC_MAX_ERRORS
         __STD_RES.__Init();
         Thread loader = new Thread(Resource.StartProcess);
         loader.IsBackground = true;

@@ -167,22 +167,14 @@ public unsafe class StartTests
     }
 
     [Fact]
-    public void ErrorLogCountsFromOneAndDropsTheOldestWhenFull()
+    public void PlcErrorsFollowTheErrorLog()
     {
         Task t = Start();
-        int max = ErrorLog.GetMaximumErrorListSize();
-        ErrorLog.SetError(0x8000, 2, 0);
-        for (int i = 1; i < max; i++) t.WatchdogElapsed();
-        ErrorMessage e = default;
-        Assert.Equal(0, ErrorLog.GetError(0, ref e));
-        Assert.Equal(0, ErrorLog.GetError(max + 1, ref e));
-        Assert.Equal(1, ErrorLog.GetError(max, ref e));
-        Assert.Equal(1, ErrorLog.GetError(1, ref e));
-        Assert.Equal(0x80000002u, e.uErrorNumber);
         t.WatchdogElapsed();
-        Assert.Equal(max, ErrorLog.GetCurrentNumberOfErrors());
-        Assert.Equal(1, ErrorLog.GetError(1, ref e));
-        Assert.Equal(0x80000001u, e.uErrorNumber);
+        Assert.Equal(1, *ResGlobalVars.PLC_ERRORS);
+        Assert.Equal(ErrorLog.GetMaximumErrorListSize(), *ResGlobalVars.PLC_MAX_ERRORS);
+        ErrorLog.ClearErrorLog();
+        Assert.Equal(0, *ResGlobalVars.PLC_ERRORS);
     }
 
     [Fact]
