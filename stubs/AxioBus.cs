@@ -43,10 +43,7 @@ public class eclriodrv_AXIO
     {
         lock (this)
         {
-            for (int i = 0; i < nCount; i++)
-            {
-                pBuffer[i] = this.inputs[nOffset + i];
-            }
+            this.inputs.AsSpan(nOffset, nCount).CopyTo(new Span<byte>(pBuffer, nCount));
         }
     }
 
@@ -70,10 +67,7 @@ public class eclriodrv_AXIO
     {
         lock (this)
         {
-            for (int i = 0; i < nCount; i++)
-            {
-                this.outputs[nOffset + i] = pBuffer[i];
-            }
+            new ReadOnlySpan<byte>(pBuffer, nCount).CopyTo(this.outputs.AsSpan(nOffset));
         }
     }
 

@@ -4,6 +4,7 @@
 // object, 3 wrong length, 4 wrong direction, 5 value not accepted), STATUS[2] the index.
 namespace fb_pdi_read
 {
+    using System;
     using System.Iec61131Lib;
     using ProConOS_eCLR;
 
@@ -49,10 +50,7 @@ namespace fb_pdi_read
                 }
                 if (status == 0)
                 {
-                    for (int i = 0; i < data.Length; i++)
-                    {
-                        ((byte*)this.DATA.pValue)[i] = data[i];
-                    }
+                    data.CopyTo(new Span<byte>(this.DATA.pValue, data.Length));
                     this.DATA_CNT = (byte)data.Length;
                 }
                 this.NDR = status == 0;
@@ -70,6 +68,7 @@ namespace fb_pdi_read
 
 namespace fb_pdi_write
 {
+    using System;
     using System.Iec61131Lib;
     using ProConOS_eCLR;
 
@@ -113,11 +112,7 @@ namespace fb_pdi_write
                 }
                 else if (this.DATA_CNT <= this.DATA.nLength)
                 {
-                    byte[] data = new byte[this.DATA_CNT];
-                    for (int i = 0; i < data.Length; i++)
-                    {
-                        data[i] = ((byte*)this.DATA.pValue)[i];
-                    }
+                    byte[] data = new ReadOnlySpan<byte>(this.DATA.pValue, this.DATA_CNT).ToArray();
                     status = module.Write(this.INDEX, this.SUBINDEX, data);
                 }
                 this.DONE = status == 0;

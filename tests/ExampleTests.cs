@@ -41,10 +41,7 @@ public class ConfigTests
     [Fact]
     public void InvalidParameterEndsInErrorWithoutBusTraffic()
     {
-        Plc.RunExample(1000f, 500f);
-        ref EXA_AXL_SGI_UDT_CONFIG config = ref Plc.Config(1);
-        config.xExecute = false;
-        Plc.Cycles(1);
+        ref EXA_AXL_SGI_UDT_CONFIG config = ref Reconfigure(1);
         config.uiNominalLoad = 200;
         config.iMeanValue = 33;
         config.xExecute = true;
@@ -63,10 +60,7 @@ public class ConfigTests
     [Fact]
     public void UpperAndLowerLimitsAreCheckedAgainstEachOther()
     {
-        Plc.RunExample(1000f, 500f);
-        ref EXA_AXL_SGI_UDT_CONFIG config = ref Plc.Config(2);
-        config.xExecute = false;
-        Plc.Cycles(1);
+        ref EXA_AXL_SGI_UDT_CONFIG config = ref Reconfigure(2);
         config.diUpper = 2147483392;
         config.diLower = 2147483392;
         config.xExecute = true;
@@ -88,16 +82,23 @@ public class ConfigTests
     [Fact]
     public void InvalidChannelIsAnError()
     {
-        Plc.RunExample(1000f, 500f);
-        ref EXA_AXL_SGI_UDT_CONFIG config = ref Plc.Config(1);
-        config.xExecute = false;
-        Plc.Cycles(1);
+        ref EXA_AXL_SGI_UDT_CONFIG config = ref Reconfigure(1);
         config.iChannel = 3;
         config.xExecute = true;
         Plc.Cycles(1);
 
         Assert.True(config.xError);
         Assert.Equal(0xC001, config.udtDiag.wDiagCode);
+    }
+
+    // Runs the example, then ends the configuration of channel ch so that it can be executed anew.
+    private static ref EXA_AXL_SGI_UDT_CONFIG Reconfigure(int ch)
+    {
+        Plc.RunExample(1000f, 500f);
+        ref EXA_AXL_SGI_UDT_CONFIG config = ref Plc.Config(ch);
+        config.xExecute = false;
+        Plc.Cycles(1);
+        return ref config;
     }
 
     private static unsafe AXL_SGI_UDT_PARADIAG Para(ref EXA_AXL_SGI_UDT_CONFIG config, int index)
