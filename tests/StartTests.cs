@@ -219,6 +219,22 @@ public unsafe class StartTests
     }
 
     [Fact]
+    public void DefaultTaskRestsForAMinimumLoadUnderTenMs()
+    {
+        Start();
+        M1_2.systemMem2.memory.MinLdTm = 5000;   // 0.5 % of the 1 s window
+        Resource.Init((ushort)SystemEvents.ClrOut);
+        try
+        {
+            Task t = Resource.CreateTask("DEF", TaskType.DefaultTask, 1, () => Thread.Sleep(2), null);
+            t.Process();
+            uint duration = t.Period - (uint)t.periodRemain;
+            Assert.InRange((uint)t.periodRemain, 99 * duration, 100 * duration);
+        }
+        finally { M1_2.systemMem2.memory.MinLdTm = 0; }   // the next start sets the defaults again
+    }
+
+    [Fact]
     public void StopHaltAndRestartSetTheModeBits()
     {
         Task t = Start();

@@ -905,7 +905,7 @@ namespace Eclr.Pcos
             // Calculate default cycle
             if (TaskType.DefaultTask == Type)
             {
-                uint defaultCycle = ((duration * (Resource.fullCycFakt - Resource.usedFakt)) / Resource.usedFakt);
+                uint defaultCycle = ((duration * (Resource.fullCycFakt - Resource.usedFakt)) / Math.Max(Resource.usedFakt, 1u));
 
                 if (defaultCycle < Resource.MinFreeTick)
                     defaultCycle = Resource.MinFreeTick;
