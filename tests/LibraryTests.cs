@@ -246,11 +246,11 @@ public class ComponentFrameworkTests
     }
 
     [Fact]
-    public void FirstRegistrationWinsAndRemoveDropsAll()
+    public void ALaterRegistrationReplacesTheFirst()
     {
         ComponentFramework.AddService(typeof(HelperTests), "a");
         ComponentFramework.AddService(typeof(HelperTests), "b");
-        Assert.Equal("a", ComponentFramework.GetService(typeof(HelperTests)));
+        Assert.Equal("b", ComponentFramework.GetService(typeof(HelperTests)));
         ComponentFramework.RemoveService(typeof(HelperTests));
         Assert.Null(ComponentFramework.GetService(typeof(HelperTests)));
     }

@@ -27,7 +27,10 @@ namespace Eclr
     /// </param>
     public static void AddService(System.Type serviceType, object serviceInstance)
     {
-      GetService(serviceType);
+      if (GetService(serviceType) != null)
+      {
+        RemoveService(serviceType);
+      }
 
       // When the array is full, capacity doubles (16, 32, 64, ...). Entries are copied in order,
       // so lookup order does not change.
