@@ -48,7 +48,7 @@ public class eclriodrv_61850 : Eclr.DcgNonGeneric
         return 0;
     }
 
-    public int ReadInt64(int zOffset)
+    public long ReadInt64(int zOffset)
     {
         return 0;
     }
@@ -68,7 +68,7 @@ public class eclriodrv_61850 : Eclr.DcgNonGeneric
         return 0;
     }
 
-    public uint ReadUInt64(int zOffset)
+    public ulong ReadUInt64(int zOffset)
     {
         return 0;
     }
