@@ -36,9 +36,9 @@ namespace Eclr
       // so lookup order does not change.
       if (size >= services.Length)
       {
-        System.Collections.DictionaryEntry[] dstrsrv = new System.Collections.DictionaryEntry[services.Length * 2];
-        System.Array.Copy(services, dstrsrv, services.Length);
-        services = dstrsrv;
+        System.Collections.DictionaryEntry[] grownServices = new System.Collections.DictionaryEntry[services.Length * 2];
+        System.Array.Copy(services, grownServices, services.Length);
+        services = grownServices;
       }
 
       services[size].Key = serviceType;

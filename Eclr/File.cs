@@ -161,14 +161,14 @@ namespace Eclr
     public static File GetFreeFileSlot()
     {
     	File freeSlot = null;
-    	bool moreSlotsAvailable;
+    	bool slotReused;
     	ushort index, index2;
     	
     	// All slot methods lock the array itself. Its reference is set once in the static
     	// constructor, so every caller locks the same object.
     	lock(File.FileSlotList)
     	{
-    		moreSlotsAvailable = false;
+    		slotReused = false;
             
             // First pass: reuse an existing File whose IsReserved is false. Setting IsReserved
             // inside the lock keeps two callers from claiming the same object.
@@ -182,7 +182,7 @@ namespace Eclr
             		if(freeSlot.IsReserved == false)
             		{
             			freeSlot.IsReserved = true;
-            			moreSlotsAvailable = true;
+            			slotReused = true;
             			break;
             		}
             	}
@@ -193,7 +193,7 @@ namespace Eclr
             
             // Second pass: create a File in the first null slot. If all eight slots hold reserved
             // files, freeSlot stays null and null is returned.
-            if(moreSlotsAvailable == false)
+            if(slotReused == false)
             {
             	for(index2 = 0;
                 	index2 < File.nFileSlot;
