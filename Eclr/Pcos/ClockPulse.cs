@@ -36,7 +36,7 @@ namespace Eclr.Pcos {
         /// <summary>
         /// Kept for PLC backwards compatibility; cheaper than creating 4 extra wall-clock based uTasks.
         /// </summary>
-        public static void Maintain(uint elapedTime) {
+        public static void Maintain(uint elapsedTime) {
             if (M2_1.m2_1.DisableClockPulse == 0) {
                 if (isStarting) {
                     counter1s = Timer1sPeriod;
@@ -45,10 +45,10 @@ namespace Eclr.Pcos {
                     counter10s = Timer10sPeriod;
                     isStarting = false;
                 } else {
-                    Maintain(ref M1_5.m1_5.ClockPulse1s, ref counter1s, Timer1sPeriod, elapedTime);
-                    Maintain(ref M1_5.m1_5.ClockPulse2s, ref counter2s, Timer2sPeriod, elapedTime);
-                    Maintain(ref M1_5.m1_5.ClockPulse5s, ref counter5s, Timer5sPeriod, elapedTime);
-                    Maintain(ref M1_5.m1_5.ClockPulse10s, ref counter10s, Timer10sPeriod, elapedTime);
+                    Maintain(ref M1_5.m1_5.ClockPulse1s, ref counter1s, Timer1sPeriod, elapsedTime);
+                    Maintain(ref M1_5.m1_5.ClockPulse2s, ref counter2s, Timer2sPeriod, elapsedTime);
+                    Maintain(ref M1_5.m1_5.ClockPulse5s, ref counter5s, Timer5sPeriod, elapsedTime);
+                    Maintain(ref M1_5.m1_5.ClockPulse10s, ref counter10s, Timer10sPeriod, elapsedTime);
                 }
             }
         }
@@ -453,8 +453,8 @@ namespace Eclr.Pcos {
 						| AttributeTargets.Interface
 						| AttributeTargets.Delegate)]
     public class PlcVisibleAttribute : Attribute {
-        public PlcVisibleAttribute(bool isVsibile) {
-            this.IsVisible = isVsibile;
+        public PlcVisibleAttribute(bool isVisible) {
+            this.IsVisible = isVisible;
         }
 
         public bool IsVisible {
@@ -848,7 +848,7 @@ namespace Eclr.Pcos {
         /// </summary>
         /// <param name="service">The service object</param>
         public static void AnnounceService(ServiceFB service) {
-            if (Resource.state != 3) {
+            if (Resource.state != (ushort)ResourceState.Running) {
                 // In "normal" PLC: call right away...
                 if (service != null)
                     service.__cb();
@@ -898,12 +898,12 @@ namespace Eclr.Pcos {
                 } // for
                 // Loop through all the blocks and call the method "cb"
                 for (; (top != null) && (sCounter != 0); sCounter--) {
-                    ServiceFB nextTop;
+                    ServiceFB served;
                     top.__cb();
                     lock (task) 
                     {
-                        nextTop = top; top = top.next;
-                        nextTop.next = null;
+                        served = top; top = top.next;
+                        served.next = null;
                     }// lock(task) {
                 }// for
             }// if

@@ -90,25 +90,25 @@ namespace Eclr.Pcos
         {
             SysEvtLst = new Event[maxSysEvNum + 1];
 
-            SysMem2* syncM2_2 = (SysMem2*) M1_2.GetMemPtr();
-            if (syncM2_2 != null)
+            SysMem2* sysMem2 = (SysMem2*) M1_2.GetMemPtr();
+            if (sysMem2 != null)
             {
                 // Initialization. Modification at KB will be written back in the next watchdog cycle
-                if (syncM2_2->MinFrTm == 0 || syncM2_2->MinLdTm == 0 || syncM2_2->MaxLdTm == 0)
+                if (sysMem2->MinFrTm == 0 || sysMem2->MinLdTm == 0 || sysMem2->MaxLdTm == 0)
                 {
-                    syncM2_2->MinFrTm = 4000;       // us
-                    syncM2_2->MinLdTm = 300000;     // us
-                    syncM2_2->MaxLdTm = 800000;     // us
-                    syncM2_2->LdCalcTm = 1000000;   // us
+                    sysMem2->MinFrTm = 4000;       // us
+                    sysMem2->MinLdTm = 300000;     // us
+                    sysMem2->MaxLdTm = 800000;     // us
+                    sysMem2->LdCalcTm = 1000000;   // us
                 }
 
                 // usTickPerSec has unit seconds*microseconds. MinFrTm has unit microseconds. MinLdTm has unit microseconds.
-                MinFreeTick = syncM2_2->MinFrTm;
-                MinLdTm = syncM2_2->MinLdTm;
-                Tm2MaxLoadCalc = syncM2_2->LdCalcTm;
+                MinFreeTick = sysMem2->MinFrTm;
+                MinLdTm = sysMem2->MinLdTm;
+                Tm2MaxLoadCalc = sysMem2->LdCalcTm;
                 MaxLoadCount = Tm2MaxLoadCalc;
-                MaxLoadTm = syncM2_2->MaxLdTm;
-                SchedPeriod = (ushort)syncM2_2->ScheduleInterval;
+                MaxLoadTm = sysMem2->MaxLdTm;
+                SchedPeriod = (ushort)sysMem2->ScheduleInterval;
             }
 
             fullCycFakt = Tm2MaxLoadCalc / 10000;
@@ -962,10 +962,10 @@ namespace Eclr.Pcos
         /// Set watchdog time
         /// </summary>
         /// <param name="wdTime">new value (micro seconds)</param>
-        public unsafe void SetWatchdog(UInt32 wdTimeMicoSeconds)
+        public unsafe void SetWatchdog(UInt32 wdTime)
         {
-            if (wdTimeMicoSeconds != 0)
-                Watchdog = wdTimeMicoSeconds;
+            if (wdTime != 0)
+                Watchdog = wdTime;
 
             watchdogRemain = (int)Watchdog;
 
@@ -980,9 +980,9 @@ namespace Eclr.Pcos
         /// Set task period
         /// </summary>
         /// <param name="period">new value (micro seconds)</param>
-        public unsafe void SetTaskPeriod(UInt32 tPeriodMicoSeconds)
+        public unsafe void SetTaskPeriod(UInt32 period)
         {
-            Period = tPeriodMicoSeconds;
+            Period = period;
 
             if (pTinfo != null)
             {
