@@ -203,7 +203,7 @@ namespace ProConOS_eCLR {
             __css.IAXL_SGI_IEEE754_1.bByte3 = BitUtilities.GetByte(1, dwValue);
             __css.IAXL_SGI_IEEE754_1.bByte4 = BitUtilities.GetByte(0, dwValue);
             __css.IAXL_SGI_IEEE754_1.__Process();
-            return __css.IAXL_SGI_IEEE754_1.a;
+            return __css.IAXL_SGI_IEEE754_1.rResult;
         }
         public bool xActivate;
         public short iChannel;

@@ -19,7 +19,7 @@ namespace ProConOS_eCLR
         public float rMant;
         public float rValue;
         public bool xNegative;
-        public float a;
+        public float rResult;
         
         public void __Process()
         {
@@ -66,11 +66,8 @@ namespace ProConOS_eCLR
             #line 115 "..\AXL_SGI_IEEE754.st"
             this.rExp = ((float)(Eclr.Emu.PowI4(((float)(2f)), ((int)(((short)(uiExponent)))))));
             
-            #line 117 "..\AXL_SGI_IEEE754.st"
-            float temp = ((float)(((float)(this.rMantissa) / (float)(8388608.0))));
-            
             #line 118 "..\AXL_SGI_IEEE754.st"
-            this.rMant = ((float)(((float)(1f) + (float)(((float)(temp))))));
+            this.rMant = ((float)(((float)(1f) + (float)(((float)(this.rMantissa) / (float)(8388608.0))))));
             
             #line 120 "..\AXL_SGI_IEEE754.st"
             this.rValue = ((float)(((float)(this.rExp) * (float)(this.rMant))));
@@ -78,15 +75,12 @@ namespace ProConOS_eCLR
             #line 121 "..\AXL_SGI_IEEE754.st"
             if (this.xNegative)
             {
-                #line 122 "..\AXL_SGI_IEEE754.st"
-                float temp1 = ((float)(((float)(1f) * (float)(-1f))));
-                
                 #line 123 "..\AXL_SGI_IEEE754.st"
-                this.rValue = ((float)(((float)(this.rValue) * (float)(((float)(temp1))))));
+                this.rValue = ((float)(((float)(this.rValue) * (float)(-1f))));
             }
             
             #line 126 "..\AXL_SGI_IEEE754.st"
-            this.a = ((float)(((float)(rValue))));
+            this.rResult = ((float)(((float)(rValue))));
         }
         
         public AXL_SGI_IEEE754_1()

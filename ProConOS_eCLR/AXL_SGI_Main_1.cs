@@ -168,7 +168,7 @@ namespace ProConOS_eCLR
                     __css.IAXL_SGI_IEEE754_1.bByte3 = BitUtilities.GetByte(1, dwValue);
                     __css.IAXL_SGI_IEEE754_1.bByte4 = BitUtilities.GetByte(0, dwValue);
                     __css.IAXL_SGI_IEEE754_1.__Process();
-                    udtChannel->udtValues.rValue = ((this.iState == 20) ? __css.IAXL_SGI_IEEE754_1.a : 0f);
+                    udtChannel->udtValues.rValue = ((this.iState == 20) ? __css.IAXL_SGI_IEEE754_1.rResult : 0f);
                 }
             }
 

@@ -258,6 +258,6 @@ public class IEEE754Tests
         ieee.bByte4 = (byte)bits;
         ieee.__Process();
 
-        Assert.Equal(value, ieee.a);
+        Assert.Equal(value, ieee.rResult);
     }
 }
