@@ -284,7 +284,7 @@ public class AXL_SGI_Config_3
 						this.xConfigValid = false;
 						this.udtDiag.wDiagCode = ((ushort)(0));
 						this.udtDiag.wAddDiagCode = ((ushort)(0));
-						for (this.iIndex = 11; this.iIndex >= 1; this.iIndex--)
+						for (this.iIndex = AXL_SGI_ARR_PARADIAG.UB; this.iIndex >= AXL_SGI_ARR_PARADIAG.LB; this.iIndex--)
 						{
 							arrPara[this.iIndex - 1].xValid = this.__Check(this.iIndex);
 							arrPara[this.iIndex - 1].xWrite = false;
@@ -301,7 +301,7 @@ public class AXL_SGI_Config_3
 							this.udtDiag.wAddDiagCode = ((ushort)(this.iChannel));
 						}
 						this.xError = (this.udtDiag.wDiagCode != 0);
-						this.iIndex = 1;
+						this.iIndex = AXL_SGI_ARR_PARADIAG.LB;
 						this.iState = ((short)(this.xError ? 90 : 10));
 					}
 					break;
@@ -408,7 +408,7 @@ public class AXL_SGI_Config_3
 					{
 						this.udtAsynCom->xOccupied = false;
 						this.iIndex = ((short)(this.iIndex + 1));
-						this.iState = ((short)(this.xError ? 90 : ((this.iIndex <= 11) ? 10 : 30)));
+						this.iState = ((short)(this.xError ? 90 : ((this.iIndex <= AXL_SGI_ARR_PARADIAG.UB) ? 10 : 30)));
 						if (this.iState == 30)
 						{
 							this.__Done(arrPara);
@@ -510,7 +510,7 @@ public class AXL_SGI_Config_3
 		udtConfData->diUpper = this.diUpper;
 		udtConfData->diLower = this.diLower;
 		this.xConfigValid = true;
-		for (this.iIndex = 1; this.iIndex <= 11; this.iIndex++)
+		for (this.iIndex = AXL_SGI_ARR_PARADIAG.LB; this.iIndex <= AXL_SGI_ARR_PARADIAG.UB; this.iIndex++)
 		{
 			this.xConfigValid = (this.xConfigValid && arrPara[this.iIndex - 1].xValid);
 		}

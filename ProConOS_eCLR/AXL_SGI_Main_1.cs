@@ -131,7 +131,7 @@ namespace ProConOS_eCLR
                     BitUtilities.SetBit(this.xActivateCh2, 1, ref wOut);
                     BitUtilities.SetBit(this.xSet4WireCh1, 2, ref wOut);
                     BitUtilities.SetBit(this.xSet4WireCh2, 3, ref wOut);
-                    for (this.iIndex = 1; this.iIndex <= 2; this.iIndex++)
+                    for (this.iIndex = AXL_SGI_ARR_CHANNEL.LB; this.iIndex <= AXL_SGI_ARR_CHANNEL.UB; this.iIndex++)
                     {
                         AXL_SGI_UDT_CONTROL* udtControl = &arrChannel[this.iIndex - 1].udtControl;
                         byte bShift = ((byte)(4 + 6 * (this.iIndex - 1)));
@@ -153,7 +153,7 @@ namespace ProConOS_eCLR
                 this.wErrortmp = arrIn[5];
                 this.dwValueCh1 = ((((uint)(arrIn[1])) << 16) | arrIn[2]);
                 this.dwValueCh2 = ((((uint)(arrIn[3])) << 16) | arrIn[4]);
-                for (this.iIndex = 1; this.iIndex <= 2; this.iIndex++)
+                for (this.iIndex = AXL_SGI_ARR_CHANNEL.LB; this.iIndex <= AXL_SGI_ARR_CHANNEL.UB; this.iIndex++)
                 {
                     AXL_SGI_UDT_CHANNEL* udtChannel = &arrChannel[this.iIndex - 1];
                     byte bShift = ((byte)(4 * (this.iIndex - 1)));
