@@ -1,11 +1,10 @@
 namespace ProConOS_eCLR {
 using System.Iec61131Lib;
-using TcOSIo = Eclr.Pcos; 
 
    
 [TASKAttribute()] 
 public class __STD_TSK {
-  public static TcOSIo.Task __EclrObj;
+  public static Eclr.Pcos.Task __EclrObj;
 
   public static __CSS __css;
 

@@ -19,7 +19,7 @@ using ProConOS_eCLR;
     [RESOURCE()]public class __STD_RES {
         // declaration of the io-drivers ------------------------------------
         static Eclr.Pcos.eclriodrv_pnd30 __eclrIoDrv_PND30;
-        static Eclr.Pcos.eclrIoDrv_MBS __eclriodrv_mbc;
+        static Eclr.Pcos.eclrIoDrv_MBS __eclriodrv_mbs;
         static global::eclriodrv_61850 __eclriodrv_iec61850;
         static Eclr.Pcos.eclriodrv_pn __eclrIoDrv_PN;
         static global::eclriodrv_AXIO __eclriodrv_axio;
@@ -48,9 +48,9 @@ using ProConOS_eCLR;
             __eclrIoDrv_PND30 = new Eclr.Pcos.eclriodrv_pnd30();
             __eclrIoDrv_PND30.Init(__noGroups, __noGroups);
             __eclrIoDrv_PND30.Open();
-            __eclriodrv_mbc = new Eclr.Pcos.eclrIoDrv_MBS();
-            __eclriodrv_mbc.Init(__noGroups, __noGroups);
-            __eclriodrv_mbc.Open();
+            __eclriodrv_mbs = new Eclr.Pcos.eclrIoDrv_MBS();
+            __eclriodrv_mbs.Init(__noGroups, __noGroups);
+            __eclriodrv_mbs.Open();
             __eclriodrv_iec61850 = new global::eclriodrv_61850();
             __eclriodrv_iec61850.Init(__noGroups, __noGroups);
             __eclriodrv_iec61850.Open();
