@@ -42,8 +42,8 @@ namespace System.Iec61131Lib {
 				Dst.currentLength = max;
 				
 			}else{
-				Eclr.ErrorLog.SetError((ushort)0x8000, (ushort)18 /* STRING_ERROR */, Eclr.Pcos.PcosDomain.GetHandle());
-				Eclr.Pcos.PcosDomain.Abort(9);
+				Eclr.ErrorLog.SetError((ushort)Eclr.Pcos.ErrorCodes.StrErrOutputTooShortQualifier, (ushort)Eclr.Pcos.ErrorCodes.StrErrOutputTooShortIdentifier, Eclr.Pcos.PcosDomain.GetHandle());
+				Eclr.Pcos.PcosDomain.Abort((UInt16)Eclr.Pcos.SystemEvents.ExcString);
 			}
 		}
 
@@ -67,8 +67,8 @@ namespace System.Iec61131Lib {
                     pOutIecStr[max] = 0; // = '\0';
                     Dst.currentLength = max;
                 }else{
-	    			Eclr.ErrorLog.SetError ((UInt16)0x8000, (UInt16)18 /* STRING_ERROR */, Eclr.Pcos.PcosDomain.GetHandle());
-		    		Eclr.Pcos.PcosDomain.Abort(9);
+	    			Eclr.ErrorLog.SetError ((UInt16)Eclr.Pcos.ErrorCodes.StrErrOutputTooShortQualifier, (UInt16)Eclr.Pcos.ErrorCodes.StrErrOutputTooShortIdentifier, Eclr.Pcos.PcosDomain.GetHandle());
+		    		Eclr.Pcos.PcosDomain.Abort((UInt16)Eclr.Pcos.SystemEvents.ExcString);
                 }
             }else{
               *pOutIecStr = 0;
